@@ -13,4 +13,8 @@ public class BTN_GUIBack : MonoBehaviour {
 			MenuManager.Instance.ChangeState(menuState);
 		}
 	}
+	
+	void OnClick() {
+		MenuManager.Instance.ChangeState(menuState);
+	}
 }

@@ -98,7 +98,17 @@ public class GlobalSettings : MonoBehaviour
             ToggleGlobalPause();
     }
 
+    static int lastToggleFrame = -1;
+
     public static void ToggleGlobalPause()
     {
+        // GlobalSettingsParking on the same object hands its F7 on here too: one toggle a frame.
+        if (lastToggleFrame == Time.frameCount)
+            return;
+        lastToggleFrame = Time.frameCount;
+
+        bool pause = Time.timeScale != 0f;
+        Time.timeScale = pause ? 0f : 1f;
+        AudioListener.pause = pause;
     }
 }

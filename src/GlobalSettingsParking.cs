@@ -33,9 +33,9 @@ public class GlobalSettingsParking : MonoBehaviour
 			soundSettings = GetComponent<SoundSettings>();
 			// All five components must sit on this same GameObject, or these fields end up null.
 			renderSettings = GetComponent<RenderSettingsMy>();
-			playerSettings = GetComponent<PlayerSettingsParking>();
+			playerSettings = GetComponent<PlayerSettingsMy>();
 			levelsManager = GetComponent<LevelsManagerParking>();
-			saveManager = GetComponent<SaveManagerParking>();
+			saveManager = GetComponent<SaveManager>();
 			
 			// List 1 is chosen before saveManager.Load so that InitLevels uses it.
 			if(gameId == GameID.PARKING_GAME){ gameName = "Parking Game"; levelsManager.currentLevelDescription = 1; }
@@ -62,9 +62,9 @@ public class GlobalSettingsParking : MonoBehaviour
 	// Components that are initialized on awake
 	[HideInInspector] public SoundSettings soundSettings;
 	[HideInInspector] public RenderSettingsMy renderSettings;
-	[HideInInspector] public PlayerSettingsParking playerSettings;
+	[HideInInspector] public PlayerSettingsMy playerSettings;
 	[HideInInspector] public LevelsManagerParking levelsManager;
-	[HideInInspector] public SaveManagerParking saveManager;
+	[HideInInspector] public SaveManager saveManager;
 	
 	public string gameName = string.Empty;
 	public int versionNumber = 110;
@@ -97,5 +97,6 @@ public class GlobalSettingsParking : MonoBehaviour
 	
 	public static void ToggleGlobalPause()
 	{ 
+		GlobalSettings.ToggleGlobalPause();
 	}
 }

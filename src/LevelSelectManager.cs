@@ -139,10 +139,12 @@ public class LevelSelectManager : MonoBehaviour
 		if (currentLevel == 0)
 		{
 			buttonPrev.gameObject.SetActive (false);
+			buttonNext.gameObject.SetActive (true);
 			UICamera.selectedObject = buttonNext.gameObject;
 		} else if (currentLevel == GlobalSettings.Instance.levelsManager.currentLevelDescriptions.Count-1)
 		{
 			buttonNext.gameObject.SetActive (false);
+			buttonPrev.gameObject.SetActive (true);
 			UICamera.selectedObject = buttonPrev.gameObject;
 		}else
 		{

@@ -214,7 +214,7 @@ public class LevelsManager : MonoBehaviour
 	 *
 	 *	+ string   time text in format 00:00:00
 	 */
-	public static string FormatTime(float TimeValue, bool ShowFraction, float FractionDecimals)
+	public static string FormatTime(float TimeValue, bool ShowFraction, float FractionDecimals = 2)
 	{
 		string time = "00:00:00";
 		if(!ShowFraction)

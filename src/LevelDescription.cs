@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class LevelDescriptionParking
+public class LevelDescription
 {
 	public enum WeatherType { NORMAL, RAIN, SNOW };
 	public enum RaceType { CIRCUIT, SPRINT, TIME_ATTACK, LAP_KNOCKOUT, SPEED_TRAP };

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class PlayerSettingsParking : MonoBehaviour
+public class PlayerSettingsMy : MonoBehaviour
 {
 	public int carTextureID = 0;   // Current color id for the local player    
 	
@@ -8,7 +8,7 @@ public class PlayerSettingsParking : MonoBehaviour
 	
 	public enum RateMyAppAnswer { RATE_NOW, ASK_LATER, NO_THANKS }
 	public enum Difficulty { EASY, MEDIUM, HARD }
-	public enum ControllerType { KEYBOARD, TOUCH }
+	public enum ControllerType { KEYBOARD, TOUCH, KEYBOARD_MOUSE }
 	
 	public ControllerType currentController = ControllerType.TOUCH;
 	
@@ -87,6 +87,7 @@ public class PlayerSettingsParking : MonoBehaviour
 		{
 			rateMyAppCounter = rateMyAppFrequency;
 			Debug.Log("RateMyAppShow()");
+			PopupManager.Instance.ShowPopup(PopupManager.PopupType.RATE_MY_APP, true);
 		}
 	}
 	

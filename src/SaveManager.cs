@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SaveManagerParking : MonoBehaviour
+public class SaveManager : MonoBehaviour
 {
 
 	// Use this for initialization

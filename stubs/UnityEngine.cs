@@ -240,6 +240,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) DestroyObject(go);
 			objects.Clear();
 			pendingLevel = -1;
+			touching.Clear();
 			Time.Reset();
 			Input.Clear();
 			AudioListener.volume = 1f;
@@ -265,6 +266,7 @@ namespace UnityEngine
 					c.started = true;
 					Call(c, "Start", null);
 				}
+			Triggers();
 			foreach (Component c in Live())
 				if (c.started && IsEnabled(c)) Call(c, "Update", null);
 			Input.Clear();
@@ -298,6 +300,36 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour && !c.destroyed && go.activeInHierarchy) yield return c;
+		}
+
+		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+		/// <summary>Plain physics: a trigger collider whose box overlaps another collider's box sends
+		/// OnTriggerEnter, then OnTriggerStay each frame, then OnTriggerExit, to both objects.</summary>
+		static void Triggers()
+		{
+			List<Collider> colliders = Objects.SelectMany(go => go.components.OfType<Collider>()).ToList();
+			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			foreach (Collider t in colliders.Where(c => c.isTrigger))
+				foreach (Collider o in colliders)
+					if (o.gameObject != t.gameObject && Overlap(t, o)) now.Add((t, o));
+			foreach ((Collider, Collider) p in now)
+				Touch(p, touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach ((Collider, Collider) p in touching)
+				if (!now.Contains(p) && p.Item1 && p.Item2) Touch(p, "OnTriggerExit");
+			touching = now;
+		}
+
+		static void Touch((Collider, Collider) p, string message)
+		{
+			p.Item1.gameObject.SendMessage(message, p.Item2);
+			p.Item2.gameObject.SendMessage(message, p.Item1);
+		}
+
+		static bool Overlap(Collider a, Collider b)
+		{
+			Vector3 d = a.transform.position - b.transform.position;
+			return Math.Abs(d.x) * 2 < a.size.x + b.size.x && Math.Abs(d.y) * 2 < a.size.y + b.size.y && Math.Abs(d.z) * 2 < a.size.z + b.size.z;
 		}
 
 		static bool IsEnabled(Component c) { return !c.destroyed && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled); }

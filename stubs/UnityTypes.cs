@@ -256,7 +256,12 @@ namespace UnityEngine
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 	}
 
-	public class Collider : Component { }
+	/// <summary>A box of size around its object's position.</summary>
+	public class Collider : Component
+	{
+		public bool isTrigger;
+		public Vector3 size = Vector3.one;
+	}
 
 	public class Collision
 	{

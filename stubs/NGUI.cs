@@ -37,14 +37,14 @@ public class UICheckbox : MonoBehaviour
 	public GameObject eventReceiver;
 	public string functionName = "OnActivate";
 	bool isCheckedNow;
-	bool started;
+	bool hasStarted;
 
 	public bool isChecked
 	{
-		get { return started ? isCheckedNow : startsChecked; }
+		get { return hasStarted ? isCheckedNow : startsChecked; }
 		set
 		{
-			if (!started) { startsChecked = value; return; }
+			if (!hasStarted) { startsChecked = value; return; }
 			if (isCheckedNow == value) return;
 			isCheckedNow = value;
 			if (value && radioButtonRoot != null)
@@ -56,7 +56,7 @@ public class UICheckbox : MonoBehaviour
 
 	void Start()
 	{
-		started = true;
+		hasStarted = true;
 		isCheckedNow = startsChecked;
 	}
 

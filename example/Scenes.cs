@@ -118,7 +118,11 @@ public static class Scenes
 		particles.particleDefinitions.Add(new ParticleManager.ParticleDefinition { name = "dust", particleSystem = New<ParticleSystem>("Dust", particles.gameObject) });
 		PlayhavenContentManager playHaven = New<PlayhavenContentManager>("PlayHaven");
 		foreach (string placement in new[] { "game_over", "main_menu" })
-			New<PlayHaven.PlayHavenContentRequester>("Requester_" + placement, playHaven.gameObject).placement = placement;
+		{
+			PlayHaven.PlayHavenContentRequester requester = New<PlayHaven.PlayHavenContentRequester>("Requester_" + placement, playHaven.gameObject);
+			requester.placement = placement;
+			playHaven.contentRequesters.Add(requester);
+		}
 		New<FlurryAnalyticsListener>("FlurryListener");
 
 		GameObject camera = New("Main Camera");
@@ -162,13 +166,9 @@ public static class Scenes
 		GoTo("Continue", panel(MenuManager.MenuState.PRELOADER), "Continue", MenuManager.MenuState.MAIN_MENU);
 
 		GameObject options = panel(MenuManager.MenuState.OPTIONS);
-		foreach (string name in new[] { "MuteAll", "MuteMusic", "MuteEffects" })
-		{
-			BTN_ToggleSounds toggle = Button<BTN_ToggleSounds>(name, options, name);
-			toggle.toggleGlobal = name == "MuteAll";
-			toggle.toggleMusic = name == "MuteMusic";
-			toggle.gameObject.AddComponent<UICheckbox>();
-		}
+		BTN_ToggleSounds mute = Button<BTN_ToggleSounds>("MuteAll", options, "Mute");
+		mute.toggleGlobal = true;
+		mute.gameObject.AddComponent<UICheckbox>();
 		Button<BTN_ToggleGlobalSounds>("Sounds", options, "");
 		New<SLIDER_Sound>("MusicSlider", options).gameObject.AddComponent<UISlider>();
 		SLIDER_Sound effects = New<SLIDER_Sound>("EffectsSlider", options);

@@ -27,7 +27,7 @@ public class StartTests : SceneTest
 		Assert.Equal(2, Settings.playerSettings.carTextureID);
 		Assert.Equal(MenuManager.MenuState.MAIN_MENU, State);
 		Assert.Single(MenuManager.Instance.gamePanels, p => p.gameObject.activeSelf);
-		Assert.Equal("Country Ride", Text("Title"));
+		Assert.Equal("Main Menu", Text("Title"));
 	}
 
 	[Fact]

@@ -377,7 +377,9 @@ public static class Scenes
 		platform.touchManager = Label("TouchControls", null, "Touch steering").gameObject;
 		platform.car = car;
 
-		Label("NightLamps", null, "Street lamps").gameObject.AddComponent<TurnOffInNight>().turnOffInDay = true;
+		TurnOffInNight lamps = Label("NightLamps", null, "Street lamps").gameObject.AddComponent<TurnOffInNight>();
+		lamps.turnOffInDay = true;
+		lamps.turnOffInNight = false;
 		Label("DaySign", null, "Picnic area").gameObject.AddComponent<TurnOffInNight>();
 		Label("ReverseSign", null, "Detour").gameObject.AddComponent<TurnOffInReverse>();
 		SetActiveDifficulty cones = Label("EasyCones", null, "Guide cones").gameObject.AddComponent<SetActiveDifficulty>();
@@ -389,7 +391,7 @@ public static class Scenes
 		GameObject windmill = New("Windmill");
 		windmill.transform.position = new Vector3(50, 0, 50);
 		GameObject blade = New("Blade", windmill);
-		blade.transform.localPosition = new Vector3(0, 5, 0);
+		blade.transform.localPosition = new Vector3(3, 5, 0);
 		blade.AddComponent<RotateScript>().speed = 90;
 		GameObject tunnel = New("Tunnel");
 		tunnel.transform.position = new Vector3(0, 0, 200);

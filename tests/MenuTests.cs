@@ -81,6 +81,7 @@ public class MenuTests : SceneTest
 		LevelDescription trap = Settings.levelsManager.GetLevelDescription(2);
 		trap.medal[(int)Difficulty.HARD] = 2;
 		trap.bestTime[(int)Difficulty.HARD] = 187.9f;
+		trap.isUnlocked[(int)Difficulty.HARD] = false;
 		Settings.levelsManager.GetLevelDescription(0).bestTime[(int)Difficulty.EASY] = 65.37f;
 		Click("Play");
 		Assert.Equal("Best Time: 01:05:37", Text("BestTime"));
@@ -90,8 +91,10 @@ public class MenuTests : SceneTest
 		Assert.False(Find("Easy").GetComponent<UICheckbox>().isChecked);
 		Assert.Equal("Highest Speed: 187 kmh", Text("BestTime"));
 		Assert.Equal("p2_fin", Find("Medal").GetComponent<UISprite>().spriteName);
+		Assert.True(Active("Lock") && !Active("Start"));
 		Click("Medium");
 		Assert.False(Active("Medal"));
+		Assert.True(Active("Start") && !Active("Lock"));
 	}
 
 	[Fact]

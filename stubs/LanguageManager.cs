@@ -16,8 +16,6 @@ public class LanguageManager
 
 	public static LanguageManager Instance { get { return instance ?? (instance = new LanguageManager()); } }
 
-	public string CurrentLanguage { get; private set; }
-
 	static string FileOf(string language)
 	{
 		return Path.Combine(AppContext.BaseDirectory, "Languages", language + ".txt");
@@ -35,7 +33,6 @@ public class LanguageManager
 			int eq = line.IndexOf('=');
 			if (eq > 0) texts[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
 		}
-		CurrentLanguage = language;
 		if (OnChangeLanguage != null) OnChangeLanguage(this);
 	}
 

@@ -12,7 +12,6 @@ namespace RacingGameKit
 
 	public class Racer_Detail
 	{
-		public string RacerName = "";
 		public bool IsPlayer;
 		public int RacerStanding;
 	}
@@ -37,7 +36,7 @@ namespace RacingGameKit
 		void Start()
 		{
 			for (int i = 0; i < RacePlayers; i++)
-				RegisteredRacers.Add(new Racer_Detail { RacerName = i == 0 ? "Player" : "AI " + i, IsPlayer = i == 0, RacerStanding = i + 1 });
+				RegisteredRacers.Add(new Racer_Detail { IsPlayer = i == 0, RacerStanding = i + 1 });
 		}
 	}
 

@@ -3,7 +3,6 @@
 // replacement written from the scripts' calls so that they run under dotnet. The host program
 // drives it through Engine (scenes, frames, key presses).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -169,7 +168,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) Engine.Call(c, methodName, value);
+				Engine.Call(c, methodName, value);
 		}
 
 		public static GameObject Find(string name)
@@ -238,7 +237,6 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray()) DestroyObject(go);
-			objects.Clear();
 			pendingLevel = -1;
 			touching.Clear();
 			Time.Reset();

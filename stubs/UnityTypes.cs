@@ -137,8 +137,6 @@ namespace UnityEngine
 
 		internal Matrix4x4(N.Matrix4x4 m) { this.m = m; }
 
-		public static Matrix4x4 identity { get { return new Matrix4x4(N.Matrix4x4.Identity); } }
-
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			return new Matrix4x4(N.Matrix4x4.CreateScale(s.N) * N.Matrix4x4.CreateFromQuaternion(q.q) * N.Matrix4x4.CreateTranslation(pos.N));

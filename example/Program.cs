@@ -53,11 +53,11 @@ public static class Program
 					return;
 				}
 				if (words[0] == "click")
-					target.SendMessage("OnClick");
+					Engine.Deliver(() => target.SendMessage("OnClick"));
 				else if (words[0] == "slide" && words.Length > 2 && float.TryParse(words[2], out value))
-					target.GetComponent<UISlider>().sliderValue = value;
+					Engine.Deliver(() => target.GetComponent<UISlider>().sliderValue = value);
 				else if (words[0] == "send" && words.Length > 2)
-					target.SendMessage(words[2], words.Length > 3 ? Argument(words[3]) : null);
+					Engine.Deliver(() => target.SendMessage(words[2], words.Length > 3 ? Argument(words[3]) : null));
 				Engine.Frame();
 				break;
 			case "press":
@@ -79,13 +79,16 @@ public static class Program
 	static object Argument(string word)
 	{
 		bool b;
+		int i;
 		float f;
 		if (bool.TryParse(word, out b)) return b;
+		if (int.TryParse(word, out i)) return i;
 		if (float.TryParse(word, out f)) return f;
 		return word;
 	}
 
-	/// <summary>The loaded level, the menu state and every visible label, check box and slider.</summary>
+	/// <summary>The loaded level, the menu state and every visible label, check box, slider and
+	/// sprite.</summary>
 	public static void Print()
 	{
 		Console.WriteLine("Level: " + Scenes.Names[Application.loadedLevel]
@@ -97,10 +100,12 @@ public static class Program
 			UICheckbox box = go.GetComponent<UICheckbox>();
 			UISlider slider = go.GetComponent<UISlider>();
 			GUIText text = go.GetComponent<GUIText>();
+			UISprite sprite = go.GetComponent<UISprite>();
 			string shown = (box ? (box.isChecked ? "[x] " : "[ ] ") : "")
 				+ (label && label.enabled ? label.text.Replace("\n", " ") : "")
 				+ (slider ? slider.sliderValue.ToString("0.00") : "")
-				+ (text ? text.text : "");
+				+ (text ? text.text : "")
+				+ (sprite && sprite.enabled ? ("sprite " + sprite.spriteName).Trim() : "");
 			if (shown != "")
 				Console.WriteLine("  " + go.name + ": " + shown);
 		}

@@ -175,13 +175,15 @@ public static class Scenes
 		effects.musicSlider = false;
 		effects.gameObject.AddComponent<UISlider>();
 		Button<BTN_Quality>("Quality", options, "");
+		// The Back key reaches every active back button and the first one wins: this panel's own
+		// comes before its way forward.
+		GoTo("BackOptions", options, "Back", MenuManager.MenuState.MAIN_MENU);
 		GoTo("Controls", options, "Controls", MenuManager.MenuState.CONTROLLER);
 		Button<BTN_Reset_Progress>("ResetProgress", options, "Reset progress");
 		BTN_Save save = Button<BTN_Save>("Save", options, "Save");
 		save.saveLevels = save.saveSound = save.savePlayerSettings = save.saveRenderSettings = true;
 		Button<BTN_ShowPopup>("RateUs", options, "Rate us").popupType = PopupManager.PopupType.RATE_MY_APP;
 		Button<BTN_OpenURL>("Website", options, "Website").url = "https://example.com";
-		GoTo("BackOptions", options, "Back", MenuManager.MenuState.MAIN_MENU);
 
 		GameObject controller = panel(MenuManager.MenuState.CONTROLLER);
 		Button<BTN_SetController>("ControllerTouch", controller, "Touch").controller = PlayerSettingsMy.ControllerType.TOUCH;

@@ -37,8 +37,9 @@ public class GlobalSettingsParking : MonoBehaviour
 			levelsManager = GetComponent<LevelsManagerParking>();
 			saveManager = GetComponent<SaveManager>();
 			
-			// List 1 is chosen before saveManager.Load so that InitLevels uses it.
+			// List 1 is chosen before levelsManager.Load so that InitLevels uses it.
 			if(gameId == GameID.PARKING_GAME){ gameName = "Parking Game"; levelsManager.currentLevelDescription = 1; }
+			levelsManager.Load();
 			
 			// Call Load() here or you miss the Resolution change
 			saveManager.Load();

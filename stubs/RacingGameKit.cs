@@ -1,7 +1,10 @@
 // Stand-in for the Racing Game Kit plug-in (race manager, racers, cameras, waypoints and car
 // controllers). Plain: it holds the values the game's scripts set and read, registers the racers
-// on Start and steps the camera view; it drives no cars. Written from the game's calls.
+// on Start, runs the race clock (the countdown on the race UI, the race time, a time attack's
+// time left, ending it at 0) and steps the camera view; it drives no cars, and laps, standings
+// and speeds stay as set. Written from the game's calls.
 using System.Collections.Generic;
+using RacingGameKit.Interfaces;
 using UnityEngine;
 
 namespace RacingGameKit
@@ -32,11 +35,55 @@ namespace RacingGameKit
 		public GameObject Waypoints, SpawnPoints, CheckPoints, StartPoint, FinishPoint;
 		public List<Racer_Detail> RegisteredRacers = new List<Racer_Detail>();
 
-		/// <summary>Registers RacePlayers racers, the human first, in starting order.</summary>
+		IRGKUI raceUI;
+		float second;
+		bool running;
+
+		/// <summary>Registers RacePlayers racers, the human first, in starting order, and shows the
+		/// countdown on the race UI.</summary>
 		void Start()
 		{
 			for (int i = 0; i < RacePlayers; i++)
 				RegisteredRacers.Add(new Racer_Detail { IsPlayer = i == 0, RacerStanding = i + 1 });
+			raceUI = GetComponent(typeof(IRGKUI)) as IRGKUI;
+			if (raceUI != null)
+			{
+				raceUI.CurrentCount = CurrentCount;
+				raceUI.ShowCountdownWindow = true;
+			}
+		}
+
+		/// <summary>The countdown, one less each second of game time; then the race time grows and a
+		/// time attack's time left, from the first checkpoint's time, falls until the race ends at 0.</summary>
+		void Update()
+		{
+			if (CurrentCount > 0)
+			{
+				second += Time.deltaTime;
+				if (second >= 1f)
+				{
+					second -= 1f;
+					CurrentCount--;
+					if (raceUI != null) raceUI.CurrentCount = CurrentCount;
+				}
+				return;
+			}
+			if (!running)
+			{
+				running = true;
+				if (RaceType == RaceTypeEnum.TimeAttack)
+					TimeNextCheckPoint = CheckPoints.GetComponentInChildren<CheckPointItem>().CheckpointTime;
+			}
+			TimeTotal += Time.deltaTime;
+			if (RaceType == RaceTypeEnum.TimeAttack && TimeNextCheckPoint > 0f)
+			{
+				TimeNextCheckPoint -= Time.deltaTime;
+				if (TimeNextCheckPoint <= 0f)
+				{
+					TimeNextCheckPoint = 0f;
+					if (raceUI != null) raceUI.RaceFinished(RaceType.ToString());
+				}
+			}
 		}
 	}
 

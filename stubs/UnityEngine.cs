@@ -224,6 +224,7 @@ namespace UnityEngine
 		internal static string[] levelNames = new string[0];
 		static Action[] builders = new Action[0];
 		static int pendingLevel = -1;
+		static readonly List<Action> inputEvents = new List<Action>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		/// <summary>Registers the build's scenes: names[i] is built by builders[i].</summary>
@@ -238,6 +239,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray()) DestroyObject(go);
 			pendingLevel = -1;
+			inputEvents.Clear();
 			touching.Clear();
 			Time.Reset();
 			Input.Clear();
@@ -253,17 +255,16 @@ namespace UnityEngine
 			LoadNow(Array.IndexOf(levelNames, name));
 		}
 
-		/// <summary>One frame: time, pending Starts, Updates, then the frame's keys are cleared and a
-		/// requested level is loaded.</summary>
+		/// <summary>One frame: time, pending Starts, input events and the Starts they make pending,
+		/// Updates, then the frame's keys are cleared and a requested level is loaded.</summary>
 		public static void Frame(float deltaTime = 1f / 30f)
 		{
 			Time.Advance(deltaTime);
-			foreach (Component c in Live())
-				if (!c.started && c.awoken && IsEnabled(c))
-				{
-					c.started = true;
-					Call(c, "Start", null);
-				}
+			StartPending();
+			List<Action> events = new List<Action>(inputEvents);
+			inputEvents.Clear();
+			foreach (Action inputEvent in events) inputEvent();
+			StartPending();
 			Triggers();
 			foreach (Component c in Live())
 				if (c.started && IsEnabled(c)) Call(c, "Update", null);
@@ -276,10 +277,24 @@ namespace UnityEngine
 			}
 		}
 
+		static void StartPending()
+		{
+			foreach (Component c in Live())
+				if (!c.started && c.awoken && IsEnabled(c))
+				{
+					c.started = true;
+					Call(c, "Start", null);
+				}
+		}
+
 		public static void Frames(int count, float deltaTime = 1f / 30f)
 		{
 			for (int i = 0; i < count; i++) Frame(deltaTime);
 		}
+
+		/// <summary>An input event (a click, a slider moved): runs in the next frame, after its pending
+		/// Starts and before its Updates, as NGUI's UICamera delivers it.</summary>
+		public static void Deliver(Action inputEvent) { inputEvents.Add(inputEvent); }
 
 		public static void PressKey(KeyCode key) { Input.keys.Add(key); }
 
@@ -386,22 +401,33 @@ namespace UnityEngine
 				if (child.gameObject.activeSelf) Deactivate(child.gameObject);
 		}
 
-		/// <summary>Calls a message method by name, private ones too, as Unity does; with no such
-		/// method nothing happens. An exception is logged and the frame goes on.</summary>
+		/// <summary>Calls a message method by name, private ones too, as Unity does: the one whose
+		/// parameter takes the value, else one without. With no such method nothing happens; where
+		/// only methods whose parameter doesn't take the value have the name, an error is logged. An
+		/// exception is logged and the frame goes on.</summary>
 		internal static void Call(Component c, string name, object value)
 		{
 			if (!(c is MonoBehaviour) || c.destroyed) return;
-			string key = c.GetType().FullName + "." + name;
+			string key = c.GetType().FullName + "." + name + (value == null ? "" : "(" + value.GetType().FullName + ")");
 			MethodInfo m;
+			bool named = false;
 			if (!methods.TryGetValue(key, out m))
 			{
 				for (Type t = c.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.Where(x => x.Name == name && x.GetParameters().Length <= 1)
+				{
+					MethodInfo[] found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(x => x.Name == name && x.GetParameters().Length <= 1).ToArray();
+					named |= found.Length > 0;
+					m = found.Where(x => value == null || x.GetParameters().Length == 0 || x.GetParameters()[0].ParameterType.IsInstanceOfType(value))
 						.OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
-				methods[key] = m;
+				}
+				if (m != null || !named) methods[key] = m;
 			}
-			if (m == null) return;
+			if (m == null)
+			{
+				if (named) Debug.LogError(c.GetType().Name + "." + name + " takes no " + value.GetType().Name);
+				return;
+			}
 			try
 			{
 				m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });

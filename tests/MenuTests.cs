@@ -29,6 +29,13 @@ public class MenuTests : SceneTest
 			Click(button);
 		Assert.Equal(MenuState.CONTROLLER, State);
 		Assert.True(MenuManager.Instance.backgroundPanel.gameObject.activeSelf);
+
+		foreach (MenuState back in new[] { MenuState.OPTIONS, MenuState.MAIN_MENU })
+		{
+			Engine.PressButton("Back");
+			Engine.Frame();
+			Assert.Equal(back, State);
+		}
 	}
 
 	[Fact]

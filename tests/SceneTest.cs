@@ -50,9 +50,11 @@ public abstract class SceneTest : IDisposable
 
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
+	/// <summary>NGUI's click: in the next frame, after its pending Starts.</summary>
 	protected static void Click(string name)
 	{
-		Find(name).SendMessage("OnClick");
+		GameObject target = Find(name);
+		Engine.Deliver(() => target.SendMessage("OnClick"));
 		Engine.Frame();
 	}
 

@@ -31,6 +31,20 @@ public class StartTests : SceneTest
 	}
 
 	[Fact]
+	public void ParkingSettingsLoadTheirOwnLevelsAndOpenThem()
+	{
+		PlayerPrefs.SetInt("versionNumber", 130);
+		SaveLevel(0, 3, 40f);
+		PlayerPrefs.SetInt("level_0_isUnlockedHard", 0);
+		Load("MainMenu");
+
+		LevelDescription level = GlobalSettingsParking.Instance.levelsManager.GetCurrentLevel();
+		Assert.Equal("City Parking", level.name);
+		Assert.Equal(3, level.medal[0]);
+		Assert.All(level.isUnlocked, Assert.True);
+	}
+
+	[Fact]
 	public void VersionResetClearsProgressSavedBefore130()
 	{
 		Scenes.isFinal = true;

@@ -21,6 +21,13 @@ public class TrackTests : SceneTest
 		Engine.Frame();
 	}
 
+	/// <summary>The kit's countdown of 5 seconds, then the race clock runs for the given time.</summary>
+	static void RaceFor(float seconds)
+	{
+		Engine.Frames(5, 1f);
+		Engine.Frame(seconds);
+	}
+
 	static void ExitTrack()
 	{
 		Click("TouchPause");
@@ -88,10 +95,9 @@ public class TrackTests : SceneTest
 	{
 		StartLevel(0);
 		IRGKUI ui = UI;
-		Race.TimeTotal = 65.37f;
 		UI.PlayerSpeed = 250;
 		ui.ShowWrongWayWindow = true;
-		Engine.Frame();
+		RaceFor(65.37f);
 		Assert.Equal("Lap: 1#2", Text("Lap"));
 		Assert.Equal("01:05:37", Text("LapTime"));
 		Assert.Equal("Pos: 1#4", Text("Position"));
@@ -112,22 +118,19 @@ public class TrackTests : SceneTest
 		StartLevel(1);
 		IRGKUI ui = UI;
 		UILabel countdown = Find("Countdown").GetComponent<UILabel>();
-		ui.ShowCountdownWindow = true;
 		Color[] colours = { Color.red, new Color(244f / 255f, 235f / 255f, 0f), new Color(60f / 255f, 200f / 255f, 60f / 255f) };
+		Assert.Equal("5", countdown.text);
+		Engine.Frames(2, 1f);
 		for (int count = 3; count >= 1; count--)
 		{
-			ui.CurrentCount = count;
-			Engine.Frame();
 			Assert.Equal(colours[3 - count], countdown.color);
 			Assert.Equal(count.ToString(), countdown.text);
 			Assert.Equal("Time left:\n01:30:00", Text("LapTime"));
+			Engine.Frame(1f);
 		}
-		ui.CurrentCount = 0;
-		Engine.Frame();
 		Assert.False(countdown.enabled);
 		Assert.False(ui.ShowCountdownWindow);
-		Race.TimeNextCheckPoint = 42f;
-		Engine.Frame();
+		Engine.Frame(48f);
 		Assert.Equal("Time left:\n00:42:00", Text("LapTime"));
 		Assert.Equal("Pos: 1#1", Text("Position"));
 	}
@@ -150,7 +153,7 @@ public class TrackTests : SceneTest
 	{
 		Scenes.isFinal = true;
 		StartLevel(0);
-		Race.TimeTotal = 70f;
+		RaceFor(70f);
 		Finish(2);
 		Assert.Equal("2nd Place", Text("EndPlace"));
 		Assert.Equal("Race Time: 01:10:00", Text("EndTime"));
@@ -176,7 +179,7 @@ public class TrackTests : SceneTest
 		StartLevel(0);
 		Level(0).medal[0] = 2;
 		Level(0).bestTime[0] = 60f;
-		Race.TimeTotal = 80f;
+		RaceFor(80f);
 		Finish(3);
 		Assert.Equal(2, Level(0).medal[0]);
 		Assert.Equal(60f, Level(0).bestTime[0]);
@@ -194,17 +197,17 @@ public class TrackTests : SceneTest
 	public void TimeAttackCompletesWithTimeLeftOrTimesOut()
 	{
 		StartLevel(1);
-		Race.TimeNextCheckPoint = 0f;
-		Finish();
-		Assert.Equal("Time is up!", Text("EndPlace"));
-		Assert.Equal(0, Level(1).medal[0]);
-
-		UI.panelRaceEnd.gameObject.SetActive(false);
-		Race.TimeNextCheckPoint = 12.5f;
+		RaceFor(77.5f);
 		Finish();
 		Assert.Equal("Congratulations!", Text("EndPlace"));
 		Assert.Equal("Time Left: 00:12:50", Text("EndTime"));
 		Assert.Equal(1, Level(1).medal[0]);
+		Assert.Equal(12.5f, Level(1).bestTime[0]);
+
+		UI.panelRaceEnd.gameObject.SetActive(false);
+		Engine.Frame(20f);
+		Assert.Equal("Time is up!", Text("EndPlace"));
+		Assert.Equal("", Text("EndTime"));
 		Assert.Equal(12.5f, Level(1).bestTime[0]);
 	}
 
@@ -266,10 +269,13 @@ public class TrackTests : SceneTest
 	}
 
 	[Fact]
-	public void ExitFromPauseGoesBackToLevelSelect()
+	public void ExitClickedRightAfterThePauseKeyGoesBackToLevelSelect()
 	{
 		StartLevel(0);
-		ExitTrack();
+		Engine.PressButton("Pause");
+		Engine.Frame();
+		Click("Exit");
+		Engine.Frames(2);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(MenuManager.MenuState.LEVEL_SELECT, State);

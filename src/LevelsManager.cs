@@ -186,8 +186,8 @@ public class LevelsManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Medium and Hard open only when every level has a nonzero medal at that difficulty. An empty
-	/// list returns true.
+	/// Medium and Hard open only when every level has a nonzero medal at the difficulty below. An
+	/// empty list returns true.
 	/// </summary>
 	public bool IsDifficultyAvailable(PlayerSettingsMy.Difficulty difficulty)
 	{
@@ -199,7 +199,7 @@ public class LevelsManager : MonoBehaviour
 		for(int i = 0; i < currentLevelDescriptions.Count; i++)
 		{
 			LevelDescription currentLevel = currentLevelDescriptions[i];
-			if(currentLevel.medal[(int)difficulty] == 0)
+			if(currentLevel.medal[(int)difficulty - 1] == 0)
 			{
 				return false;
 			}

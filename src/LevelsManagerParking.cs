@@ -31,9 +31,6 @@ public class LevelsManagerParking : MonoBehaviour
 			currentLevelDescriptions.RemoveRange(2, currentLevelDescriptions.Count - 2);
 		}
 
-		// Every level is unlocked at every difficulty on each start, after whatever Load restored.
-		UnlockAll();
-
 		if(!GlobalSettings.Instance.isFinal)
 		{
 			UnlockAll();
@@ -181,8 +178,8 @@ public class LevelsManagerParking : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// A harder difficulty needs a medal on every level at that difficulty. Easy is always open,
-	/// and an empty list opens all difficulties.
+	/// A harder difficulty needs a medal on every level at the difficulty below it. Easy is always
+	/// open, and an empty list opens all difficulties.
 	/// </summary>
 	public bool IsDifficultyAvailable(PlayerSettingsMy.Difficulty difficulty)
 	{
@@ -194,7 +191,7 @@ public class LevelsManagerParking : MonoBehaviour
 		for(int i = 0; i < currentLevelDescriptions.Count; i++)
 		{
 			LevelDescription currentLevel = currentLevelDescriptions[i];
-			if(currentLevel.medal[(int)difficulty] == 0)
+			if(currentLevel.medal[(int)difficulty - 1] == 0)
 			{
 				return false;
 			}

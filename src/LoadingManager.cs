@@ -60,7 +60,8 @@ public class LoadingManager : MonoBehaviour
 			if (Application.CanStreamedLevelBeLoaded (chosenLevel)) 
 			{
 				loadingState = LoadingState.BUTTON;
-				percentLabel.text = "Press any key to continue";
+				if (percentLabel)
+					percentLabel.text = "Press any key to continue";
 			}
 
 			timer -= Time.deltaTime;
@@ -70,7 +71,8 @@ public class LoadingManager : MonoBehaviour
 			if (Input.anyKeyDown)
 			{
 				loadingState = LoadingState.INITIALIZING;
-				percentLabel.text = "Initializing...";
+				if (percentLabel)
+					percentLabel.text = "Initializing...";
 				Application.LoadLevel (chosenLevel);
 			}
 		}

@@ -75,7 +75,9 @@ public class MyPauseMenu : MonoBehaviour
 				PauseGame (false);
 				break;
 			case PauseMenuButton.Restart:
-				// Restart reloads the scene without resetting timeScale; Start sets it back to 1.
+				// Restart reloads the scene without resetting timeScale; Start sets it back to 1. The
+				// audio pause of a backgrounded app is cleared here, as PauseGame (false) does.
+				AudioListener.pause = false;
 				Application.LoadLevel (Application.loadedLevel);
 				break;
 			case PauseMenuButton.Exit:
@@ -135,6 +137,10 @@ public class MyPauseMenu : MonoBehaviour
 			PauseGame (pause);
 			// Pauses audio even if PauseGame returned early, for example on the race end screen.
 			AudioListener.pause = true;
+		}else if (!panel.gameObject.activeSelf)
+		{
+			// No pause menu to resume from (the race end screen), so audio resumes with the app.
+			AudioListener.pause = false;
 		}
 	}
 }

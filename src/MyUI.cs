@@ -171,9 +171,9 @@ public class MyUI : MonoBehaviour, IRGKUI
 
 				}
 			}
-			else if (this._RaceManager.RaceType == RaceTypeEnum.Speedtrap) {
-				// Samples PlayerSpeed once per second and averages the samples. Example: speeds
-				// 100, 120, 140 give a sum of 360 over 3 samples, so 120 kmh.
+			else if (this._RaceManager.RaceType == RaceTypeEnum.Speedtrap && !_ShowCharacterCountdown) {
+				// Samples PlayerSpeed once per second after the countdown and averages the samples.
+				// Example: speeds 100, 120, 140 give a sum of 360 over 3 samples, so 120 kmh.
 				avarageSpeedTimer += Time.deltaTime;
 				
 				if (avarageSpeedTimer >= 1.0f) {

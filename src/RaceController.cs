@@ -102,12 +102,12 @@ public class RaceController : MonoBehaviour
 		}
 	
 		//disable waypoints&check points
-		waypointsEasy.SetActive(false);
-		waypointsMedium.SetActive(false);
-		waypointsHard.SetActive(false);
-		waypointsReversedEasy.SetActive(false);
-		waypointsReversedMedium.SetActive(false);
-		waypointsReversedHard.SetActive(false);
+		if (waypointsEasy) waypointsEasy.SetActive(false);
+		if (waypointsMedium) waypointsMedium.SetActive(false);
+		if (waypointsHard) waypointsHard.SetActive(false);
+		if (waypointsReversedEasy) waypointsReversedEasy.SetActive(false);
+		if (waypointsReversedMedium) waypointsReversedMedium.SetActive(false);
+		if (waypointsReversedHard) waypointsReversedHard.SetActive(false);
 		
 		GameObject waypoints = null;  
 		

@@ -19,6 +19,9 @@ public class SetLightImportance : MonoBehaviour {
 
 		LightRenderMode renderMode = LightRenderMode.Auto;
 
+		#if UNITY_STANDALONE
+			renderMode = modeStandalone;
+		#endif
 		
 		#if UNITY_ANDROID
 			renderMode = modeAndroid;

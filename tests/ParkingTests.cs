@@ -85,7 +85,7 @@ public class ParkingTests : SceneTest
 	static LevelDescription Level(int id) { return new LevelDescription { id = id, name = "Lot " + id }; }
 
 	[Fact]
-	public void ParkingLevelsLoadSortedOpenAllOnStartAndSaveResetAsTheRaceLevels()
+	public void ParkingLevelsLoadSortedKeepTheirLocksInAFinalBuildAndSaveResetAsTheRaceLevels()
 	{
 		Scenes.isFinal = true;
 		PlayerPrefs.SetInt("versionNumber", 130);
@@ -103,20 +103,20 @@ public class ParkingTests : SceneTest
 		Assert.Equal(2, levels.GetLevelDescription(1).medal[(int)Difficulty.HARD]);
 		Assert.Equal(42f, levels.GetLevelDescription(1).bestTime[0]);
 		Engine.Frames(2);
-		Assert.All(levels.currentLevelDescriptions, l => Assert.All(l.isUnlocked, Assert.True));
+		Assert.False(levels.GetLevelDescription(1).isUnlocked[0]);
 
 		Assert.Null(levels.GetLevelDescription(2));
 		Assert.True(levels.IsDifficultyAvailable(Difficulty.EASY));
 		Assert.False(levels.IsDifficultyAvailable(Difficulty.MEDIUM));
-		levels.GetLevelDescription(0).medal[(int)Difficulty.MEDIUM] = 3;
+		levels.GetLevelDescription(0).medal[(int)Difficulty.EASY] = 3;
 		Assert.True(levels.IsDifficultyAvailable(Difficulty.MEDIUM));
 		levels.Save();
-		Assert.Equal(3, PlayerPrefs.GetInt("level_0_medalMedium"));
+		Assert.Equal(3, PlayerPrefs.GetInt("level_0_medalEasy"));
 
 		levels.Reset();
 		Assert.True(levels.GetLevelDescription(0).isUnlocked[2]);
 		Assert.False(levels.GetLevelDescription(1).isUnlocked[0]);
-		Assert.Equal(0, PlayerPrefs.GetInt("level_0_medalMedium", 3));
+		Assert.Equal(0, PlayerPrefs.GetInt("level_0_medalEasy", 3));
 	}
 
 	[Fact]

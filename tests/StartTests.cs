@@ -24,6 +24,10 @@ public class StartTests : SceneTest
 		LevelDescription level = Settings.levelsManager.GetLevelDescription(1);
 		Assert.Equal(2, level.medal[0]);
 		Assert.Equal(65.5f, level.bestTime[0]);
+		foreach (LevelDescription each in Settings.levelsManager.currentLevelDescriptions)
+			each.medal[0] = 1;
+		Assert.True(Settings.levelsManager.IsDifficultyAvailable(PlayerSettingsMy.Difficulty.MEDIUM));
+		Assert.False(Settings.levelsManager.IsDifficultyAvailable(PlayerSettingsMy.Difficulty.HARD));
 		Assert.Equal(2, Settings.playerSettings.carTextureID);
 		Assert.Equal(MenuManager.MenuState.MAIN_MENU, State);
 		Assert.Single(MenuManager.Instance.gamePanels, p => p.gameObject.activeSelf);

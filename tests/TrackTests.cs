@@ -88,6 +88,13 @@ public class TrackTests : SceneTest
 		Assert.Equal("PlayerCarPrefab", Race.HumanRacerPrefab.name);
 		Assert.Equal(new[] { "WaypointsEasy" }, ActiveSets());
 		Assert.True(Find("PlayerCar").GetComponent<RGKCar_C2_Human>().enabled);
+
+		Engine.Load("Track");
+		RaceController controller = Find<RaceController>();
+		Object.Destroy(controller.waypointsEasy);
+		controller.waypointsEasy = null;
+		Engine.Frames(2);
+		Assert.Equal(new[] { "WaypointsHard" }, ActiveSets());
 	}
 
 	[Fact]
@@ -136,9 +143,10 @@ public class TrackTests : SceneTest
 	}
 
 	[Fact]
-	public void SpeedTrapAveragesOneSampleASecond()
+	public void SpeedTrapAveragesOneSampleASecondAfterTheCountdown()
 	{
 		StartLevel(2);
+		Engine.Frames(40, 0.125f); // the countdown, standing still
 		foreach (float speed in new[] { 100f, 120f, 140f })
 		{
 			UI.PlayerSpeed = speed;
@@ -215,6 +223,7 @@ public class TrackTests : SceneTest
 	public void SpeedTrapPassesOnTheGoalAverageAndKeepsTheBest()
 	{
 		StartLevel(2);
+		Engine.Frames(40, 0.125f);
 		UI.PlayerSpeed = 50f;
 		Engine.Frame(1f);
 		Finish();
@@ -260,12 +269,17 @@ public class TrackTests : SceneTest
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotSame(before, UI);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.False(AudioListener.pause);
 
 		Finish();
 		Engine.PressButton("Pause");
 		Engine.Frame();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Find("PausePanel"));
+		Engine.Broadcast("OnApplicationPause", true);
+		Assert.True(AudioListener.pause);
+		Engine.Broadcast("OnApplicationPause", false);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]

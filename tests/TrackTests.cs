@@ -21,10 +21,16 @@ public class TrackTests : SceneTest
 		Engine.Frame();
 	}
 
-	/// <summary>The kit's countdown of 5 seconds, then the race clock runs for the given time.</summary>
+	/// <summary>The kit's countdown of 5 seconds, in frames of an eighth of a second.</summary>
+	static void Countdown()
+	{
+		Engine.Frames(40, 0.125f);
+	}
+
+	/// <summary>The countdown, then the race clock runs for the given time.</summary>
 	static void RaceFor(float seconds)
 	{
-		Engine.Frames(5, 1f);
+		Countdown();
 		Engine.Frame(seconds);
 	}
 
@@ -146,7 +152,7 @@ public class TrackTests : SceneTest
 	public void SpeedTrapAveragesOneSampleASecondAfterTheCountdown()
 	{
 		StartLevel(2);
-		Engine.Frames(40, 0.125f); // the countdown, standing still
+		Countdown(); // standing still
 		foreach (float speed in new[] { 100f, 120f, 140f })
 		{
 			UI.PlayerSpeed = speed;
@@ -223,7 +229,7 @@ public class TrackTests : SceneTest
 	public void SpeedTrapPassesOnTheGoalAverageAndKeepsTheBest()
 	{
 		StartLevel(2);
-		Engine.Frames(40, 0.125f);
+		Countdown();
 		UI.PlayerSpeed = 50f;
 		Engine.Frame(1f);
 		Finish();

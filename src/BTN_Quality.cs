@@ -35,15 +35,15 @@ public class BTN_Quality : MonoBehaviour
 		}
 
 		// A quality outside the three listed values shows an empty label.
-		string m_quality = string.Empty;
+		string quality = string.Empty;
 
 		switch (GlobalSettings.Instance.renderSettings.currentQuality)
 		{
-			case RenderSettingsMy.RenderQuality.LOW: m_quality = "Low"; break;
-			case RenderSettingsMy.RenderQuality.MEDIUM: m_quality = "Medium"; break;
-			case RenderSettingsMy.RenderQuality.HIGH: m_quality = "High"; break;
+			case RenderSettingsMy.RenderQuality.LOW: quality = "Low"; break;
+			case RenderSettingsMy.RenderQuality.MEDIUM: quality = "Medium"; break;
+			case RenderSettingsMy.RenderQuality.HIGH: quality = "High"; break;
 		}
 		
-		gameObject.GetComponentInChildren<UILabel> ().text = m_quality;
+		gameObject.GetComponentInChildren<UILabel> ().text = quality;
 	}
 }

@@ -33,7 +33,7 @@ public class LevelDescription
     /// <summary>
     /// Orders by id ascending, the same order InitLevels sorts by.
     /// </summary>
-    private static int SortByName (LevelDescription o1, LevelDescription o2)
+    private static int SortById (LevelDescription o1, LevelDescription o2)
 	{
 		return o1.id.CompareTo(o2.id);
 	}

@@ -5,8 +5,6 @@ using RacingGameKit;
 using RacingGameKit.AI;
 using RacingGameKit.Interfaces;
 
-using PlayerSettings = PlayerSettingsMy;
-
 /**
  * Sets up the track based on player settings
  */
@@ -116,9 +114,9 @@ public class RaceController : MonoBehaviour
 		if (currentLevel.isReversed) {
 			// Any difficulty other than EASY or MEDIUM uses the hard set; an unassigned slot falls
 			// back to the hard set of the same direction.
-			if (difficulty == PlayerSettings.Difficulty.EASY) {
+			if (difficulty == PlayerSettingsMy.Difficulty.EASY) {
 				waypoints = waypointsReversedEasy;
-			} else if (difficulty == PlayerSettings.Difficulty.MEDIUM) {
+			} else if (difficulty == PlayerSettingsMy.Difficulty.MEDIUM) {
 				waypoints = waypointsReversedMedium;
 			} else {
 				waypoints = waypointsReversedHard;
@@ -129,9 +127,9 @@ public class RaceController : MonoBehaviour
 				waypoints = waypointsReversedHard;
 			}
 		} else {
-			if (difficulty == PlayerSettings.Difficulty.EASY) {
+			if (difficulty == PlayerSettingsMy.Difficulty.EASY) {
 				waypoints = waypointsEasy;
-			} else if (difficulty == PlayerSettings.Difficulty.MEDIUM) {
+			} else if (difficulty == PlayerSettingsMy.Difficulty.MEDIUM) {
 				waypoints = waypointsMedium;
 			} else {
 				waypoints = waypointsHard;
@@ -221,20 +219,20 @@ public class RaceController : MonoBehaviour
 			float AVERAGEspeed = 170.0f;
 
 			if (wpi.SoftBrakeSpeed > 0.0f) {
-				if (difficulty == PlayerSettings.Difficulty.EASY) {
+				if (difficulty == PlayerSettingsMy.Difficulty.EASY) {
 					wpi.SoftBrakeSpeed *= easyFactor;
 					wpi.HardBrakeSpeed *= easyFactor;
 				}
-				else if (difficulty == PlayerSettings.Difficulty.MEDIUM) {
+				else if (difficulty == PlayerSettingsMy.Difficulty.MEDIUM) {
 					wpi.SoftBrakeSpeed *= mediumFactor;
 					wpi.HardBrakeSpeed *= mediumFactor;
 				}
 			} else {
-				if (difficulty == PlayerSettings.Difficulty.EASY) {
+				if (difficulty == PlayerSettingsMy.Difficulty.EASY) {
 					wpi.SoftBrakeSpeed = AVERAGEspeed * easyFactor;
 					wpi.HardBrakeSpeed = wpi.SoftBrakeSpeed + 30;
 				}
-				else if (difficulty == PlayerSettings.Difficulty.MEDIUM) {
+				else if (difficulty == PlayerSettingsMy.Difficulty.MEDIUM) {
 					wpi.SoftBrakeSpeed = AVERAGEspeed * mediumFactor;
 					wpi.HardBrakeSpeed = wpi.SoftBrakeSpeed + 30;
 				}

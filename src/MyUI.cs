@@ -128,10 +128,10 @@ public class MyUI : MonoBehaviour, IRGKUI
 		//because of NGUI, when we enable panelRaceEnd from c# code, we want
 		//first deactivated object(like buttons) to be selectable
 		if (stateWasChanged) {
-			UICameraMyInput cc = panelRaceEnd.gameObject.GetComponent<UICameraMyInput>();
-			if (cc)
+			UICameraMyInput inputCam = panelRaceEnd.gameObject.GetComponent<UICameraMyInput>();
+			if (inputCam)
 			{
-				cc.ResetSelectedObject(false);
+				inputCam.ResetSelectedObject(false);
 			}
 			
 			stateWasChanged = false;
@@ -145,7 +145,7 @@ public class MyUI : MonoBehaviour, IRGKUI
 			{
 				if (RacerList[i].IsPlayer)
 				{
-					this.PlayerDetails = RacerList[i] as Racer_Detail;
+					this.PlayerDetails = RacerList[i];
 					this.PlayerChecked = true;
 				}
 			}
